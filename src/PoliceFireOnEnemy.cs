@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; attaching it adds no behaviour to the object.
+/// </summary>
+public class PoliceFireOnEnemy : MonoBehaviour {
+
+   
+}
