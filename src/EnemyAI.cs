@@ -30,7 +30,7 @@ public class EnemyAI : MonoBehaviour {
 		startUpdate = false;
 		nav = GetComponent<NavMeshAgent>();
 		target = GameObject.FindGameObjectsWithTag("EnemyTarget");
-		pos = Random.Range(0,target.Length-1);
+		pos = Random.Range(0,target.Length);
 		s = target[pos].transform.position;
 		hidingTarget = GameObject.FindGameObjectsWithTag("EnemyHidingTarget");
 		print ("StartingPos"+target[pos].name);
@@ -127,7 +127,7 @@ public class EnemyAI : MonoBehaviour {
 	void AssignNewPos()
 	{
 		
-		nextTarget = Random.Range(0,target.Length-1);
+		nextTarget = Random.Range(0,target.Length);
 		print("PreviousPos"+target[pos].name);
 		print ("NextPos"+target[nextTarget].name);
 		// A repeated pick steps to the next waypoint, and the modulo wraps it back to zero past

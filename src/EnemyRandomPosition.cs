@@ -9,7 +9,7 @@ public class EnemyRandomPosition : MonoBehaviour {
 
 		bornPos = GameObject.FindGameObjectsWithTag("EnemyHidingTarget");
 		// Instantiate without a position keeps the prefab's saved transform.
-		GameObject tmp =  Instantiate(Resources.Load("/MaJoan")) as GameObject;
+		GameObject tmp =  Instantiate(Resources.Load("MaJoan")) as GameObject;
 	}
 	
 	// Update is called once per frame

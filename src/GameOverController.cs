@@ -528,13 +528,13 @@ public class GameOverController : MonoBehaviour
     }
 
     /// <summary>
-    /// Same steps as Retry. UnknownName(3) reloads the loaded scene exactly like 2, and no chapter
-    /// or stage number is changed here.
+    /// Same steps as Retry, after moving the stage on by one.
     /// </summary>
     public void BtnPressed_NextStage()
     {
         GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
         {
+            MissionController.Instance.selectedLevel++;
             GenerateFadeIn();
             StartCoroutine(UnknownName(3));
 
