@@ -124,7 +124,7 @@ public static class GamePlayScene
 	}
 }
 
-public static class Program
+public static class Example
 {
 	static readonly Dictionary<string, string> gamePlayButtons = new Dictionary<string, string> {
 		{ "zoom", "zoomClick" }, { "fire", "fireClick" }, { "restart", "restartLevel" }, { "alert", "canAlertEnemy" } };
