@@ -6,19 +6,38 @@ public class SoundTests : EngineTest
 	[Fact]
 	public void AmbientLoopFollowsTheMusicSetting()
 	{
-		GameObject on = new GameObject("SoundManagerGamePlay");
-		SoundManagerGamePlay sound = on.AddComponent<SoundManagerGamePlay>();
-		sound.audio_source = on.AddComponent<AudioSource>();
-		Engine.Frame();
-		Assert.True(sound.audio_source.isPlaying);
+		Begin();
+		Assert.True(Find<SoundManagerGamePlay>("SoundManagerGamePlay").audio_source.isPlaying);
 
 		Engine.Reset();
 		PlayerPrefs.SetInt("Music", 0);
-		GameObject off = new GameObject("SoundManagerGamePlay");
-		sound = off.AddComponent<SoundManagerGamePlay>();
-		sound.audio_source = off.AddComponent<AudioSource>();
-		sound.audio_source.Play();
+		Begin();
+		Assert.False(Find<SoundManagerGamePlay>("SoundManagerGamePlay").audio_source.isPlaying);
+	}
+
+	[Fact]
+	public void OneShotsFollowTheAudioSetting()
+	{
+		PlayerPrefs.SetInt("Audio", 0);
+		Begin();
+		Example.Play("zoom");
+		Example.Play("fire");
+		Engine.Run(2);
+
+		Assert.Equal(0, Printed("Sound "));
+	}
+
+	[Fact]
+	public void TwoShotsQueueOneReload()
+	{
+		Begin();
+		SoundManagerGamePlay sound = Find<SoundManagerGamePlay>("SoundManagerGamePlay");
+		sound.GunShoot_2();
 		Engine.Frame();
-		Assert.False(sound.audio_source.isPlaying);
+		sound.GunShoot_2();
+		Engine.Run(2);
+
+		Assert.Equal(2, Printed("Sound GunShoot2"));
+		Assert.Equal(1, Printed("Sound GunLoading"));
 	}
 }
