@@ -149,11 +149,11 @@ public static class Example
 	public static void Play(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0)
+			return;
 		float value = 0;
 		bool number = words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 		GameObject panel = GameObject.Find("GamePlayUIHandler").GetComponent<GamePlayInterface>().gameOver;
-		if (words.Length == 0)
-			return;
 		if (words[0] == "wait" && number)
 			Engine.Run(value);
 		else if (words[0] == "slider" && number)
@@ -163,6 +163,6 @@ public static class Example
 		else if (words.Length == 1 && gameOverButtons.ContainsKey(words[0]) && panel && panel.activeSelf)
 			panel.SendMessage(gameOverButtons[words[0]]);
 		else
-			Console.WriteLine("Not available now: " + line);
+			Console.WriteLine("Unknown command, or not available now: " + line);
 	}
 }
