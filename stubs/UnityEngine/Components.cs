@@ -17,7 +17,6 @@ namespace UnityEngine
 		public Material material
 		{
 			get { return shared ?? (shared = new Material { name = gameObject.name }); }
-			set { shared = value; }
 		}
 	}
 
