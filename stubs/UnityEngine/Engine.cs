@@ -35,15 +35,15 @@ namespace UnityEngine
 			Time.deltaTime = length * Time.timeScale;
 			Time.time += Time.deltaTime;
 
-			foreach (MonoBehaviour b in ActiveBehaviours())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
 				b.Wake();
-			foreach (MonoBehaviour b in ActiveBehaviours())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
 				if (b.enabled && !b.started && b)
 				{
 					b.started = true;
 					b.Call("Start");
 				}
-			foreach (MonoBehaviour b in ActiveBehaviours())
+			foreach (MonoBehaviour b in Object.FindObjectsOfType<MonoBehaviour>())
 				if (b.enabled && b.started && b && b.gameObject.activeSelf)
 					b.Call("Update");
 
@@ -97,11 +97,6 @@ namespace UnityEngine
 		static bool Due(Pending p)
 		{
 			return p.frame < frameCount && p.due <= Time.time;
-		}
-
-		static List<MonoBehaviour> ActiveBehaviours()
-		{
-			return scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		/// <summary>Runs a coroutine to its next yield and queues it on what it yielded.</summary>
