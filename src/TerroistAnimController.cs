@@ -172,11 +172,14 @@ public class TerroistAnimController : MonoBehaviour
 
     public void DisableAllAnimtionsOnLastBulletHit()
     {
-        // Checked by the running cycle so the frozen pose is not reset.
         isGoldenBulletFired = true;
         CancelInvoke("CoRoutineStarter");
 
         CancelInvoke("InvokeStarter");
+        // Stops the grace wait or the running cycle and its queued shot, so the frozen enemy
+        // keeps its pose and fires no more.
+        CancelInvoke("Generate_DamageToPlayer");
+        StopAllCoroutines();
 
         _animator.speed = 0;
     }

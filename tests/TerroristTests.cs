@@ -69,6 +69,21 @@ public class TerroristTests : EngineTest
 		Assert.Equal(1, Printed("Sound EnemyFiring"));
 		Assert.Equal(0, Anim.speed);
 		Assert.True(Terrorist.position == outOfCover);
+
+		Engine.Reset();
+		Begin();
+		RunToPopOut();
+		Find<TerroistAnimController>("Terrorist").DisableAllAnimtionsOnLastBulletHit();
+		Engine.Run(20);
+		Assert.Equal(1, Printed("Sound EnemyFiring"));
+		Assert.True(Anim.GetBool("CrouchShoot"));
+		Assert.True(Terrorist.position == outOfCover);
+
+		Engine.Reset();
+		Begin();
+		Find<TerroistAnimController>("Terrorist").DisableAllAnimtionsOnLastBulletHit();
+		Engine.Run(20);
+		Assert.Equal(1, Printed("Sound EnemyFiring"));
 	}
 
 	[Fact]

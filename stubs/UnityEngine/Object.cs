@@ -226,6 +226,11 @@ namespace UnityEngine
 			StartCoroutine((IEnumerator)Method(methodName, 0).Invoke(this, null));
 		}
 
+		public void StopAllCoroutines()
+		{
+			Engine.routines.RemoveAll(p => p.owner == this);
+		}
+
 		internal void Wake()
 		{
 			if (awake)
