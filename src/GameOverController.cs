@@ -13,6 +13,9 @@ public class GameOverController : MonoBehaviour
     GameObject _fadeIn;
 
     GamePlayController _gamePlayController;
+    // Hidden by Start, shown again by BtnPressed_Resume.
+    GameObject _player;
+    List<GameObject> _hiddenGamePlayBtns = new List<GameObject>();
     /// <summary>
     /// Must be assigned in the scene, because Awake writes to both labels before any button can be
     /// pressed.
@@ -434,7 +437,8 @@ public class GameOverController : MonoBehaviour
     /// </summary>
     void Start()
     {
-        GameObject.FindGameObjectWithTag("Player").SetActive(false);
+        _player = GameObject.FindGameObjectWithTag("Player");
+        _player.SetActive(false);
        // Resets time scale and hides the gameplay buttons as soon as the screen appears.
        GenerateFadeIn();
 
@@ -515,6 +519,11 @@ public class GameOverController : MonoBehaviour
         GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
         // This path skips GenerateFadeIn, so normal speed is restored here directly.
         Time.timeScale = 1.0f;
+        _player.SetActive(true);
+        foreach (GameObject a in _hiddenGamePlayBtns)
+        {
+            a.SetActive(true);
+        }
         // Removes only this screen, 0.1 s later. No scene is loaded, so play carries on in the
         // same scene.
         Destroy(this.gameObject, 0.1f);
@@ -551,8 +560,8 @@ public class GameOverController : MonoBehaviour
 
     /// <summary>
     /// Despite the name, it only resets time scale to 1 and hides every active object tagged
-    /// "GamePlayBtns". Start and each loading button call it. Later calls find nothing, because
-    /// FindGameObjectsWithTag returns active objects only.
+    /// "GamePlayBtns", keeping them for BtnPressed_Resume. Start and each loading button call it.
+    /// Later calls find nothing, because FindGameObjectsWithTag returns active objects only.
     /// </summary>
     void GenerateFadeIn()
     {
@@ -565,6 +574,7 @@ public class GameOverController : MonoBehaviour
         foreach(GameObject a in gamePlayBtns)
         {
             a.gameObject.SetActive(false);
+            _hiddenGamePlayBtns.Add(a);
         }
     }
 

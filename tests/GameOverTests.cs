@@ -67,7 +67,7 @@ public class GameOverTests : EngineTest
 	}
 
 	[Fact]
-	public void ResumeRestoresTimeAndRemovesTheScreen()
+	public void ResumeRestoresTimeAndPlayAndRemovesTheScreen()
 	{
 		ShowGameOver(1, 1);
 		GameObject panel = GameOverPanel;
@@ -75,6 +75,8 @@ public class GameOverTests : EngineTest
 		Example.Play("resume");
 
 		Assert.Equal(1, Time.timeScale);
+		Assert.NotNull(GameObject.Find("Player"));
+		Assert.NotNull(GameObject.Find("GamePlayButtons"));
 		Assert.Equal(1, Printed("Unity ad asked for"));
 		Engine.Run(0.2f);
 		Assert.False(panel);
