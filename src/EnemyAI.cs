@@ -60,7 +60,7 @@ public class EnemyAI : MonoBehaviour {
 					if (petroling){
 						AssignNewPos();
 						// Both flags stay false during the pause, so Update ignores the agent
-						// until changeTargetNow sets them again.
+						// until changeTargetNow and, two seconds later, StartUpdate set them again.
 						canUpdate=false;
 						startUpdate=false;
 						nav.Stop(true);
@@ -105,7 +105,7 @@ public class EnemyAI : MonoBehaviour {
 	void changeTargetNow()
 	{
 		canUpdate = true;
-		startUpdate = true;
+		startUpdate = false;
 		nav.Resume();
 		
 		nav.destination = target[nextTarget].transform.position;
