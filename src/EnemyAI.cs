@@ -116,7 +116,7 @@ public class EnemyAI : MonoBehaviour {
 	void AssignHidingPos()
 	{
 		hiding = true;
-		hidingIndex = Random.Range(0,hidingTarget.Length-1);
+		hidingIndex = Random.Range(0,hidingTarget.Length);
 		nav.destination = hidingTarget[hidingIndex].transform.position;
 		gameObject.GetComponent<NavMeshAgent> ().speed = 0.7f;
 		nav.Resume();
