@@ -3,7 +3,7 @@ using UnityEngine;
 public class MuzzleFlashDisabler : MonoBehaviour
 {
     private int counter;
-    private int temp;
+    private int blinkCount;
     /// <summary>
     /// Blinks the flash 2 to 6 times, since Random.Range's int maximum is exclusive. Each off phase
     /// lasts 0.05 s and each on phase 0.09 s, and the sequence always ends with the object
@@ -12,27 +12,27 @@ public class MuzzleFlashDisabler : MonoBehaviour
     public void MuzzleFlashOnner()
     {
         counter = 0;
-       temp= Random.Range(2, 7);
-        Invoke("Abc", 0.05f);
+       blinkCount= Random.Range(2, 7);
+        Invoke("FlashOff", 0.05f);
     }
-    void Abc()
+    void FlashOff()
     {
-        CancelInvoke("Abc");
+        CancelInvoke("FlashOff");
         this.gameObject.SetActive(false);
         counter++;
-        if (counter >= temp)
+        if (counter >= blinkCount)
         {
-            CancelInvoke("Xyz");
+            CancelInvoke("FlashOn");
         }
         else
         {
-            Invoke("Xyz", 0.05f);
+            Invoke("FlashOn", 0.05f);
         }
     }
-    void Xyz()
+    void FlashOn()
     {
-        CancelInvoke("Xyz");
+        CancelInvoke("FlashOn");
         this.gameObject.SetActive(true);
-        Invoke("Abc", 0.09f);
+        Invoke("FlashOff", 0.09f);
     }
 }
