@@ -27,9 +27,9 @@ public class TerroistAnimController : MonoBehaviour
 
     //game controller
     int _chapterNumber;
-    int _wayPoint;
+    int _levelNumber;
     int _factor;
-    int a;
+    int idleChoice;
 
     void Start()
     {
@@ -41,14 +41,14 @@ public class TerroistAnimController : MonoBehaviour
     void CheckChapterAndStageNumber()
     {
         _chapterNumber = Singleton<MissionController>.Instance.selectedMission;
-        _wayPoint = Singleton<MissionController>.Instance.selectedLevel;
+        _levelNumber = Singleton<MissionController>.Instance.selectedLevel;
         // Integer division: chapter 2, level 4 gives 8/3 = 2 seconds cut from every idle delay.
         // Large products can push the delay to zero or below.
-        _factor = (_chapterNumber * _wayPoint) / 3;
+        _factor = (_chapterNumber * _levelNumber) / 3;
 
         // Only chapter 2 level 5 leaves enemies where their animation ends; everywhere else they
         // snap back to defPos.
-        if (_chapterNumber == 2 && _wayPoint == 5)
+        if (_chapterNumber == 2 && _levelNumber == 5)
         {
             haveToReset = false;
         }
@@ -67,10 +67,10 @@ public class TerroistAnimController : MonoBehaviour
         _playerManager = _player.GetComponent<PlayerManager>();
         isPlayerActive = true;
 
-        StartCoroutine(Abc());
+        StartCoroutine(StartCyclesAfterGracePeriod());
     }
 
-    IEnumerator Abc()
+    IEnumerator StartCyclesAfterGracePeriod()
     {
         // Grace period before the first random idle timer starts.
         yield return new WaitForSeconds(2.5f);
@@ -138,28 +138,28 @@ public class TerroistAnimController : MonoBehaviour
     {
 
         // The integer Range excludes 5, so the final else never runs.
-        a = UnityEngine.Random.Range(0, 5);
-        if (a == 0)
+        idleChoice = UnityEngine.Random.Range(0, 5);
+        if (idleChoice == 0)
         {
             Invoke("CoRoutineStarter", UnityEngine.Random.Range(4f, 12f) - _factor); //call animation coroutine after some random idle time
 
         }
-        else if (a == 1)
+        else if (idleChoice == 1)
         {
             Invoke("CoRoutineStarter", UnityEngine.Random.Range(3f, 11f) - _factor); //call animation coroutine after some random idle time
 
         }
-        else if (a == 2)
+        else if (idleChoice == 2)
         {
             Invoke("CoRoutineStarter", UnityEngine.Random.Range(3f, 10f) - _factor); //call animation coroutine after some random idle time
 
         }
-        else if (a == 3)
+        else if (idleChoice == 3)
         {
             Invoke("CoRoutineStarter", UnityEngine.Random.Range(2f, 9f) - _factor); //call animation coroutine after some random idle time
 
         }
-        else if (a == 4)
+        else if (idleChoice == 4)
         {
             Invoke("CoRoutineStarter", UnityEngine.Random.Range(2f, 8f) - _factor); //call animation coroutine after some random idle time
 
@@ -193,7 +193,7 @@ public class TerroistAnimController : MonoBehaviour
         // shots deal no extra damage.
         if (GameObject.FindGameObjectWithTag("PlayerBloodSplatter") == null)
         {
-            var instancePlayerBloodSplatter = Instantiate(Resources.Load("Player_BloodSplatter"), new Vector3(0, 0, 0), Quaternion.Euler(0f, 0f, 0f)) as GameObject;
+            Instantiate(Resources.Load("Player_BloodSplatter"), Vector3.zero, Quaternion.identity);
 
             // Set only by PlayTerrositAnim; before that the flash and sound still play.
             if (_playerManager != null)
