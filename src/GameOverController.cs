@@ -34,8 +34,8 @@ public class GameOverController : MonoBehaviour
     /// </summary>
     public GoogleAnalyticsV4 ref_analytics;
     /// <summary>
-    /// Shown by UnknownName before any scene change; if unassigned, the coroutine throws and
-    /// nothing loads.
+    /// Shown by LoadAfterLoadingScreen before any scene change; if unassigned, the coroutine
+    /// throws and nothing loads.
     /// </summary>
     public GameObject loadingScreen;
 
@@ -96,7 +96,7 @@ public class GameOverController : MonoBehaviour
 
 
 
-    #region Mission_Statement_Description_Strings
+    #region Mission_Tip_Strings
     /// <summary>
     /// Text shown in _label_description on this screen. Chapter 1 missions 14 and 15 hold
     /// string.Empty, so the label shows nothing there.
@@ -440,7 +440,7 @@ public class GameOverController : MonoBehaviour
         _player = GameObject.FindGameObjectWithTag("Player");
         _player.SetActive(false);
        // Resets time scale and hides the gameplay buttons as soon as the screen appears.
-       GenerateFadeIn();
+       ResetTimeAndHideGamePlayBtns();
 
         // When no object carries the tag, the inspector-assigned reference is kept.
         if (GameObject.FindGameObjectWithTag("Analytics") != null)
@@ -475,9 +475,9 @@ public class GameOverController : MonoBehaviour
         {
             // Must come before the coroutine starts, because its wait depends on a time scale
             // above zero.
-            GenerateFadeIn();
+            ResetTimeAndHideGamePlayBtns();
 
-            StartCoroutine(UnknownName(1));
+            StartCoroutine(LoadAfterLoadingScreen(1));
 
             if (GameObject.Find("GoogleMobileAdsObj") != null)
             {
@@ -498,9 +498,9 @@ public class GameOverController : MonoBehaviour
     {
         GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
         {
-            GenerateFadeIn(); 
+            ResetTimeAndHideGamePlayBtns(); 
 
-            StartCoroutine(UnknownName(2));
+            StartCoroutine(LoadAfterLoadingScreen(2));
 
             if (GameObject.Find("GoogleMobileAdsObj") != null)
             {
@@ -517,7 +517,7 @@ public class GameOverController : MonoBehaviour
     public void BtnPressed_Resume()
     {
         GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
-        // This path skips GenerateFadeIn, so normal speed is restored here directly.
+        // This path skips ResetTimeAndHideGamePlayBtns, so normal speed is restored here directly.
         Time.timeScale = 1.0f;
         _player.SetActive(true);
         foreach (GameObject a in _hiddenGamePlayBtns)
@@ -544,8 +544,8 @@ public class GameOverController : MonoBehaviour
         GameObject.Find("SoundManagerGamePlay").SendMessage("playBtnClickSound", SendMessageOptions.DontRequireReceiver);
         {
             MissionController.Instance.selectedLevel++;
-            GenerateFadeIn();
-            StartCoroutine(UnknownName(3));
+            ResetTimeAndHideGamePlayBtns();
+            StartCoroutine(LoadAfterLoadingScreen(3));
 
             if (GameObject.Find("GoogleMobileAdsObj") != null)
             {
@@ -559,21 +559,21 @@ public class GameOverController : MonoBehaviour
    
 
     /// <summary>
-    /// Despite the name, it only resets time scale to 1 and hides every active object tagged
-    /// "GamePlayBtns", keeping them for BtnPressed_Resume. Start and each loading button call it.
+    /// Resets time scale to 1 and hides every active object tagged "GamePlayBtns", keeping them
+    /// for BtnPressed_Resume. Start and each loading button call it.
     /// Later calls find nothing, because FindGameObjectsWithTag returns active objects only.
     /// </summary>
-    void GenerateFadeIn()
+    void ResetTimeAndHideGamePlayBtns()
     {
-        // WaitForSeconds in UnknownName counts scaled time. With a time scale of 0 left over from
-        // gameplay, the scene load would never happen.
+        // WaitForSeconds in LoadAfterLoadingScreen counts scaled time. With a time scale of 0 left
+        // over from gameplay, the scene load would never happen.
         Time.timeScale = 1.0f;
 
         GameObject[] gamePlayBtns = GameObject.FindGameObjectsWithTag("GamePlayBtns");
 
         foreach(GameObject a in gamePlayBtns)
         {
-            a.gameObject.SetActive(false);
+            a.SetActive(false);
             _hiddenGamePlayBtns.Add(a);
         }
     }
@@ -583,7 +583,7 @@ public class GameOverController : MonoBehaviour
     /// 3 reload the current scene. Any other value leaves the loading screen up and loads nothing.
     /// Each button press starts its own coroutine.
     /// </summary>
-    IEnumerator UnknownName(int typ)
+    IEnumerator LoadAfterLoadingScreen(int typ)
     {
         loadingScreen.SetActive(true);
         yield return new WaitForSeconds(3f);
