@@ -8,7 +8,7 @@ public class EnemyAI : MonoBehaviour {
 
 	public GameObject[] target;
 	public GameObject[] hidingTarget;
-	Vector3 s ;
+	Vector3 startPos ;
 	Vector3 hidingTargetPos;
 	int pos ;
 	int hidingIndex ;
@@ -31,12 +31,12 @@ public class EnemyAI : MonoBehaviour {
 		nav = GetComponent<NavMeshAgent>();
 		target = GameObject.FindGameObjectsWithTag("EnemyTarget");
 		pos = Random.Range(0,target.Length);
-		s = target[pos].transform.position;
+		startPos = target[pos].transform.position;
 		hidingTarget = GameObject.FindGameObjectsWithTag("EnemyHidingTarget");
 		print ("StartingPos"+target[pos].name);
 
-		transform.LookAt(s);
-		nav.destination = s;
+		transform.LookAt(startPos);
+		nav.destination = startPos;
 		// Arrival checks wait one second, so remainingDistance is not read before the agent has
 		// started its path.
 		Invoke("StartUpdate",1f);
