@@ -23,8 +23,6 @@ public class CrossHairAlert : MonoBehaviour {
 	void Update () {
 		// Maps the crosshair from UI-camera space to the screen, then casts from the main camera.
 		Vector3 objectScreenPos = camera.WorldToScreenPoint(crossHair.transform.position);
-		RaycastHit ui;
-		RaycastHit up;
-		Ray ray2 = mainCam.ScreenPointToRay(objectScreenPos);
+		Ray ray = mainCam.ScreenPointToRay(objectScreenPos);
 	}
 }

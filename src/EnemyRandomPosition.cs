@@ -9,7 +9,7 @@ public class EnemyRandomPosition : MonoBehaviour {
 
 		bornPos = GameObject.FindGameObjectsWithTag("EnemyHidingTarget");
 		// Instantiate without a position keeps the prefab's saved transform.
-		GameObject tmp =  Instantiate(Resources.Load("MaJoan")) as GameObject;
+		Instantiate(Resources.Load("MaJoan"));
 	}
 	
 	// Update is called once per frame

@@ -80,19 +80,19 @@ public class PropsTransform : MonoBehaviour {
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "PoliceCar")
+        if (other.tag == "PoliceCar")
         {
-            GameObject go = Instantiate(Resources.Load("Explosion1"), other.GetComponent<Collider>().transform.position, other.GetComponent<Collider>().transform.rotation) as GameObject;
+            Instantiate(Resources.Load("Explosion1"), other.transform.position, other.transform.rotation);
             // Throws if the car has no DestroyGameObject, which also skips the sound, the
             // animations and the self-destroy below.
-            other.GetComponent<Collider>().gameObject.GetComponent<DestroyGameObject>().ComeFlyWithMe();
+            other.GetComponent<DestroyGameObject>().ComeFlyWithMe();
            GameObject.Find("SoundManagerGamePlay").SendMessage("HeavyExplosionSound", SendMessageOptions.DontRequireReceiver);
             // Every active object tagged "Police_Die" in the scene plays its death animation, not
             // only those near this car. Each one needs an Animator or this loop throws.
             GameObject[] exitActors = GameObject.FindGameObjectsWithTag("Police_Die");
             foreach (GameObject _go in exitActors)
             {
-                _go.gameObject.GetComponent<Animator>().SetBool("Police_Die", true);
+                _go.GetComponent<Animator>().SetBool("Police_Die", true);
             }
             // The prop then removes itself, which stops its movement.
             Destroy(this.gameObject, 0.01f);
