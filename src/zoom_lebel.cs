@@ -10,7 +10,7 @@ public class zoom_lebel : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		int a;
+		int zoom;
 		int zoomSpeed;
 		int speedFactor;
 
@@ -18,16 +18,16 @@ public class zoom_lebel : MonoBehaviour {
 
 		if(gunMod!=null)
 		{
-			a=Singleton<WeaponsController>.Instance.GetGunModel().GetGunZoom();
+			zoom=gunMod.GetGunZoom();
 		}
 		else
 		{
-			a=31;
+			zoom=31;
 		}
 		// Zoom 31 gives speed 20, factor 6, max 6x; 155 gives 36, 2, 10x. No gun falls back to 31.
-		a = a/31;//min 1----max 5
+		zoom = zoom/31;//min 1----max 5
 
-		zoomSpeed=20+((a-1)*4);//max=36 min=20
+		zoomSpeed=20+((zoom-1)*4);//max=36 min=20
 
 		speedFactor = 45 - zoomSpeed;
 		speedFactor = speedFactor / 4;
